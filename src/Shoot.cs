@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Shoot : MonoBehaviour {
+
+	/// <summary>
+	/// NGUI click handler that sends one Shoot event per click.
+	/// </summary>
+	void OnClick () {
+		GameEvents.Shoot ();
+	}
+}
