@@ -109,9 +109,11 @@ public class ShopController : Singleton<ShopController>
 	}
 
 	void OnEnable(){
+		Store.OnItemPurchaseSucceed += ItemPurchaseSucceed;
 	}
 
 	void OnDisable(){
+		Store.OnItemPurchaseSucceed -= ItemPurchaseSucceed;
 	}
 
     public override void Awake()
@@ -163,8 +165,6 @@ public class ShopController : Singleton<ShopController>
             var auxArray = locked[rand].Split('_');
             planeName = auxArray[0];
             skinIndex = auxArray[1];
-
-            SeeIfGiveAchiev(planeName+"_"+skinIndex);
         }
         else
         {
@@ -184,6 +184,7 @@ public class ShopController : Singleton<ShopController>
         if (skinIndex != string.Empty)
         {
             ChangeSkin(skinIndex);
+            SeeIfGiveAchiev(planeName+"_"+skinIndex);
         }
         Lock.SetActive(false);
         PlayerPrefs.SetInt(locked[rand], 1);

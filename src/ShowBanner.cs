@@ -3,10 +3,11 @@ using UnityEngine;
 public class ShowBanner : MonoBehaviour {
 
     /// <summary>
-    /// Start is empty, so this component requests no banner.
+    /// Requests the banner when the scene starts.
     /// </summary>
     void Start()
     {
+        ConsoliAds.Instance.ShowAd((int)AdType.ShowBanner);
     }
 	
 	

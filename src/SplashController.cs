@@ -20,8 +20,9 @@ public class SplashController : MonoBehaviour {
     }
 
     private void ConsumeDelay() {
-        // ChangeScene runs TimeToWait seconds after Start.
+        // ChangeScene runs TimeToWait seconds after Start, and the company splash fades after DelayTime.
         Invoke("ChangeScene", TimeToWait);
+        Invoke("HideCompanySplash", DelayTime);
     }
 
     private void HideCompanySplash() {

@@ -2,6 +2,10 @@ using UnityEngine;
 
 namespace Midelio
 {
+    public interface InputInterface
+    {
+    }
+
     /// <summary>
     /// Every input interface extends InputInterface.
     /// </summary>
