@@ -21,7 +21,7 @@ public static class Scenes
         EnemyShot = EngineHost.Prefab(() => Shot("EnemyBullet"));
         Enemy = EngineHost.Prefab(() => EnemyPlane("Enemy"));
         Mother = EngineHost.Prefab(() => EnemyPlane("EnemyMother"));
-        Asteroid = EngineHost.Prefab(() => new GameObject("Asteroid"));
+        Asteroid = EngineHost.Prefab(() => new GameObject("Asteroid") { tag = "Asteroid" });
         PlayerPlanes = new[] {
             new[] { EngineHost.Prefab(() => PlayerPlane("Falcon 0", 80, 100)), EngineHost.Prefab(() => PlayerPlane("Falcon 1", 80, 100)) },
             new[] { EngineHost.Prefab(() => PlayerPlane("Hawk 0", 95, 160)), EngineHost.Prefab(() => PlayerPlane("Hawk 1", 95, 160)) }
@@ -89,7 +89,7 @@ public static class Scenes
         Shop.Lock = new GameObject("Lock");
         Shop.BuyButton = new GameObject("BuyButton");
         Shop.BuyButtonSkin = new GameObject("BuyButtonSkin");
-        Shop.Planes = new[] { ShopPlane("Falcon", 0, 0), ShopPlane("Hawk", 500, 1) };
+        Shop.Planes = new[] { ShopPlane("Falcon", 0, 0), ShopPlane("Hawk", 1500, 1) };
         Shop.PlanePrefabs = new[] {
             new ShopController.PlaneSkins { Skins = PlayerPlanes[0] },
             new ShopController.PlaneSkins { Skins = PlayerPlanes[1] }
@@ -98,7 +98,7 @@ public static class Scenes
         for (int i = 0; i < 2; i++) {
             Shop.Skins[i] = new GameObject("Skins " + i);
             Add<Skin>("Skin 0", Shop.Skins[i].transform).Price = 0;
-            Add<Skin>("Skin 1", Shop.Skins[i].transform).Price = 200;
+            Add<Skin>("Skin 1", Shop.Skins[i].transform).Price = 1200;
         }
 
         var dtos = new[] {
@@ -125,7 +125,6 @@ public static class Scenes
             Name = name,
             Price = price,
             Stats = PlayerPlanes[index][0].GetComponent<PlayerPlane>().Stats,
-            Locked = price > 0,
             Planes = new[] { EngineHost.Prefab(() => new GameObject(name + " model 0")), EngineHost.Prefab(() => new GameObject(name + " model 1")) }
         };
     }
@@ -156,6 +155,7 @@ public static class Scenes
             level.SpawnPositions.Add(point);
         }
         level.PlayerSpawnPoint = new GameObject("PlayerSpawn").transform;
+        level.PlayerSpawnPoint.position = new Vector3(0, 50, -200);
         level.AsteroidPrefab = Asteroid;
         level.Amount = 8;
         level.MinScale = 1;

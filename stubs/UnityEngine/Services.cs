@@ -45,11 +45,6 @@ namespace UnityEngine
                 return length > 0 ? new Vector3(x / length, y / length, z / length) : this;
             }
         }
-
-        public override string ToString()
-        {
-            return string.Format("({0:0.0}, {1:0.0}, {2:0.0})", x, y, z);
-        }
     }
 
     public struct Rect
