@@ -41,8 +41,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            var go = target as GameObject ?? ((Component)target).gameObject;
-            go._kept = true;
+            ((GameObject)target)._kept = true;
         }
 
         public static T FindObjectOfType<T>() where T : Object
