@@ -46,12 +46,16 @@ public class InGameUIController : MonoBehaviour
     }
 
     /// <summary>
-    /// Slider callback; _controller is assigned only in SetupUI, so it is null before that runs.
+    /// Slider callback; _controller is assigned only in SetupUI, so before that the value is only
+    /// saved, and SetupUI applies it.
     /// </summary>
     public void SensitivityChanged(float value)
     {
         PlayerPrefs.SetFloat("Sensitivity", value);
-        _controller.sensitivity = value;
+        if (_controller != null)
+        {
+            _controller.sensitivity = value;
+        }
     }
 
 	private void GameLost (StoryDTO dto)

@@ -169,6 +169,7 @@ public class ShopController : Singleton<ShopController>
         else
         {
             planeName = locked[rand];
+            PlayerPrefs.SetInt(planeName + "_0", 1);
         }
         // A name that matches nothing leaves index 0.
         for (var i = 0; i < Planes.Length; i++)
@@ -178,8 +179,9 @@ public class ShopController : Singleton<ShopController>
                 planeIndex = i;
             }
         }
-        // The key is written only after this refresh, so the item first shows as locked and Lock
-        // is hidden afterwards.
+        // The key is written before this refresh, so the item shows as owned, without buy buttons,
+        // and is saved as the plane and skin to fly.
+        PlayerPrefs.SetInt(locked[rand], 1);
         ChangePlane(planeIndex,0);
         if (skinIndex != string.Empty)
         {
@@ -187,7 +189,6 @@ public class ShopController : Singleton<ShopController>
             SeeIfGiveAchiev(planeName+"_"+skinIndex);
         }
         Lock.SetActive(false);
-        PlayerPrefs.SetInt(locked[rand], 1);
     }
 	
     public void NextPlane()

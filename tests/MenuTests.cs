@@ -120,14 +120,17 @@ public class MenuTests : GameTest
     public void RandomReward_UnlocksTheLockedItem_AndReportsItsAchievementOnce()
     {
         Social.localUser.authenticated = true;
-        PlayerPrefs.SetInt("Hawk", 1);
         PlayerPrefs.SetInt("Falcon_1", 1);
         LoadMenu();
         Shop.GiveRandomReward();
-
-        Assert.Equal(1, PlayerPrefs.GetInt("Hawk_1"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Hawk_0"));
         Assert.Equal("HAWK", Shop.Name);
-        Assert.False(Shop.Lock.activeSelf);
+        Assert.False(Shop.Lock.activeSelf || Shop.BuyButton.activeSelf || Shop.BuyButtonSkin.activeSelf);
+
+        Shop.GiveRandomReward();
+        Assert.Equal(1, PlayerPrefs.GetInt("Hawk_1"));
+        Assert.False(Shop.Lock.activeSelf || Shop.BuyButtonSkin.activeSelf);
+        Assert.Same(Scenes.PlayerPlanes[1][1], Singleton<InventoryController>.Instance.GetShip());
         var once = new[] { new KeyValuePair<string, double>("ACHIEVEMENT_ID_PLANE_1_SKIN_1", 100) };
         Assert.Equal(once, Social.Reported);
         BillingService.MarkBought("const_Hawk_1");

@@ -149,6 +149,13 @@ public class MissionTests : GameTest
         ui = Fly(1);
         Assert.Equal(0.5f, ui.SensitivitySlider.value);
         Assert.Equal(0.5f, GameObject.FindGameObjectWithTag("Player").GetComponent<AeroplaneUserControl2Axis>().sensitivity);
+
+        // The slider calls back before SetupUI has found the player.
+        LoadMenu();
+        Click(Scenes.LevelButtons[0].gameObject);
+        Object.FindObjectOfType<InGameUIController>().SensitivityChanged(0.3f);
+        EngineHost.Step();
+        Assert.Equal(0.3f, GameObject.FindGameObjectWithTag("Player").GetComponent<AeroplaneUserControl2Axis>().sensitivity);
     }
 
     [Fact]
