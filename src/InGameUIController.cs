@@ -142,12 +142,12 @@ public class InGameUIController : MonoBehaviour
 		ArmorUI.value = (float)armor / (float)_maxArmor;
 	}
 
-	private void EnemyDestroyed (string t)
+	private void EnemyDestroyed (string enemyTag)
 	{
 		// On mother levels only EnemyMother kills count down, and no kill total is saved.
 		if (_motherLevel) {
 			Debug.Log("asdasd");
-			if (t == "EnemyMother") {
+			if (enemyTag == "EnemyMother") {
 				_enemiesLeft--;
 			}
 		} else {

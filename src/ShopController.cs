@@ -162,9 +162,9 @@ public class ShopController : Singleton<ShopController>
         // parts.
         if (locked[rand].Contains("_"))
         {
-            var auxArray = locked[rand].Split('_');
-            planeName = auxArray[0];
-            skinIndex = auxArray[1];
+            var keyParts = locked[rand].Split('_');
+            planeName = keyParts[0];
+            skinIndex = keyParts[1];
         }
         else
         {
@@ -373,11 +373,11 @@ public class ShopController : Singleton<ShopController>
     {
         if (Social.localUser.authenticated)
         {
-            var karasho = "Achiev" + key;
-            if (PlayerPrefs.GetInt(karasho, 0) == 0)
+            var achievKey = "Achiev" + key;
+            if (PlayerPrefs.GetInt(achievKey, 0) == 0)
             {
                 GiveAndroidAchiev(_currentIndex, _currentSkinIndex);
-                PlayerPrefs.SetInt(karasho, 1);
+                PlayerPrefs.SetInt(achievKey, 1);
             }
         }
     }

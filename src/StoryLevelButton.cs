@@ -17,12 +17,12 @@ public class StoryLevelButton : MonoBehaviour {
     void OnEnable()
     {
         LevelNumber = StoryDto.LevelNumber;
-        var aux = PlayerPrefs.GetInt("CurrentLevel", 1);
-        if (LevelNumber > aux)
+        var currentLevel = PlayerPrefs.GetInt("CurrentLevel", 1);
+        if (LevelNumber > currentLevel)
         {
             GetComponent<Collider>().enabled = false;
         }
-        else if (LevelNumber == aux)
+        else if (LevelNumber == currentLevel)
         {
             Green.SetActive(true);
         }

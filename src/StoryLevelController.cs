@@ -43,7 +43,7 @@ public class StoryLevelController : GameController {
     /// </summary>
     private void LoadAsteroids() {
         for (int i = 0; i < Amount; i++) {
-            GameObject ring = Instantiate(AsteroidPrefab);
+            GameObject asteroid = Instantiate(AsteroidPrefab);
 
             float x = NGUITools.RandomRange(MinX, MaxX);
             float y = NGUITools.RandomRange(MinY, MaxY);
@@ -53,8 +53,8 @@ public class StoryLevelController : GameController {
             float yscale = NGUITools.RandomRange(MinScale, MaxScale);
             float zscale = NGUITools.RandomRange(MinScale, MaxScale);
 
-            ring.transform.localScale = new Vector3(xscale, yscale, zscale);
-            ring.transform.position = new Vector3(x, y, z);
+            asteroid.transform.localScale = new Vector3(xscale, yscale, zscale);
+            asteroid.transform.position = new Vector3(x, y, z);
         }
     }
 
@@ -89,10 +89,10 @@ public class StoryLevelController : GameController {
         Screen.sleepTimeout = SleepTimeout.SystemSetting;           // Enable idle sleep again.
     }
 
-    private void EnemyDestroyed(string t) {
+    private void EnemyDestroyed(string enemyTag) {
         // On a mother level only the EnemyMother kill wins; other kills leave the counter alone.
         if (_motherLevel) {
-            if (t == "EnemyMother") {
+            if (enemyTag == "EnemyMother") {
                 Invoke("SendGameWonEvent", 3);
             }
         } else {
@@ -152,9 +152,9 @@ public class StoryLevelController : GameController {
     /// </summary>
     public Transform GetRandomSpawnPosition() {
         if ((SpawnPositions != null) && (SpawnPositions.Count > 0)) {
-            Transform transform = SpawnPositions[Random.Range(0, SpawnPositions.Count)];
-            SpawnPositions.Remove(transform);
-            return transform;
+            Transform spawnPosition = SpawnPositions[Random.Range(0, SpawnPositions.Count)];
+            SpawnPositions.Remove(spawnPosition);
+            return spawnPosition;
         } else {
             return null;
         }
