@@ -41,8 +41,7 @@ public class InGameUIController : MonoBehaviour
 
 		_startingTime = Time.time;
         // Sensitivity defaults to 0.8 until the slider has saved a value.
-        float sens = PlayerPrefs.GetFloat("Sensitivity", 0.8f);
-        SensitivitySlider.value = sens;
+        SensitivitySlider.value = PlayerPrefs.GetFloat("Sensitivity", 0.8f);
     }
 
     /// <summary>
@@ -125,15 +124,13 @@ public class InGameUIController : MonoBehaviour
         Debug.Log(player.name);
         _controller = player.GetComponent<UnitySampleAssets.Vehicles.Aeroplane.AeroplaneUserControl2Axis>();
 
-        float sens = PlayerPrefs.GetFloat("Sensitivity", 0.8f);
-
-        _controller.sensitivity = sens;
+        _controller.sensitivity = PlayerPrefs.GetFloat("Sensitivity", 0.8f);
 	}
 
 	private void SpeedChange (float speed)
 	{
 		// Fill is the fraction of max speed, so 45 out of 90 gives 0.5.
-		SpeedUI.fillAmount = (float)speed / (float)_maxSpeed;
+		SpeedUI.fillAmount = speed / _maxSpeed;
 	}
 	
 	private void ArmorChange (int armor)

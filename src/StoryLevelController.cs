@@ -124,7 +124,7 @@ public class StoryLevelController : GameController {
 
         for (int j = 0; j < storyDTO.enemies.Length; j++) {
             for (int i = 0; i < storyDTO.enemies[j].Amount; i++) {
-                GameObject enemy = Instantiate(storyDTO.enemies[j].EnemyPrefab) as GameObject;
+                GameObject enemy = Instantiate(storyDTO.enemies[j].EnemyPrefab);
                 // Each call removes a spawn point, so there must be at least as many points as
                 // enemies in total.
                 enemy.transform.position = GetRandomSpawnPosition().position;
@@ -139,7 +139,7 @@ public class StoryLevelController : GameController {
             _enemiesToKill = storyDTO.enemies[j].Amount;
         }
 
-        GameObject player = Instantiate(storyDTO.playerPrefab) as GameObject;
+        GameObject player = Instantiate(storyDTO.playerPrefab);
         player.transform.position = PlayerSpawnPoint.position;
 
         PlayerPlane playerPlane = player.GetComponentInChildren<PlayerPlane>();
