@@ -11,7 +11,7 @@ public class Exit : MonoBehaviour {
 		// another ad.
 		if(ExitTween.Tweens [0].tweenFactor != 1) {
 			ExitTween.PlayTween ();   
-			ConsoliAds.Instance.ShowAd(4);         
+			ConsoliAds.Instance.ShowAd((int)AdType.ExitGame);         
 		}                               
 	}
 }
