@@ -158,7 +158,7 @@ public class InGameUIController : MonoBehaviour
 
             if (Social.localUser.authenticated)
             {
-                SeeIfReportProgress("warfighter_topkills", "YOUR_LEADERBOARD_ID", kills + 1);
+                SeeIfReportScore("warfighter_topkills", "YOUR_LEADERBOARD_ID", kills + 1);
             }
 
 		}
@@ -168,7 +168,7 @@ public class InGameUIController : MonoBehaviour
     /// <summary>
     /// The callback result is ignored.
     /// </summary>
-    void SeeIfReportProgress(string ios, string android, long score)
+    void SeeIfReportScore(string ios, string android, long score)
     {
         Social.ReportScore(score, android, (bool result) =>
         {
